@@ -48,10 +48,10 @@ public class sc_Load : MonoBehaviour {
             }
             else
             {
-                // Nothing here stops this branch running on later frames, so the asset is
-                // instantiated again each frame once alpha reaches 0.
+                // Spawned once: this script stops here.
                 var inst = re.asset as GameObject;
                 Instantiate(inst, Vector2.zero, Quaternion.identity);
+                enabled = false;
             }
         }
 

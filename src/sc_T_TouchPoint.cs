@@ -26,13 +26,16 @@ public class sc_T_TouchPoint : MonoBehaviour {
         CanSpawnBall = true;
         sdManager = SoundManager.GetComponent<sc_SoundManager>();
     }
+    // The game's sc_TouchPoint reads sc_God's state and the menu's TouchMode instead.
+    protected virtual bool Playing { get { return sc_T_God.GameState == 0; } }
+    protected virtual bool TouchMode { get { return sc_T_God.TouchMode; } }
     void Start () {		
 	}
 	
 	void Update () {
 
         // Input is handled only while the tutorial game state is 0.
-        if (sc_T_God.GameState == 0)
+        if (Playing)
         {
             // With time frozen the grab is cancelled and the ball slides back 0.15 units per
             // frame, snapping to the origin so it never overshoots.
@@ -47,11 +50,11 @@ public class sc_T_TouchPoint : MonoBehaviour {
                 }
                 if (MyBall != null)
                 {
-                    if (sc_T_God.TouchMode) { CheckTouch(); }
+                    if (TouchMode) { CheckTouch(); }
                     else { CheckMouse(); }
                     if (touching)
                     {
-                        if (sc_T_God.TouchMode)
+                        if (TouchMode)
                         {
                             BallPoint = Camera.main.ScreenToWorldPoint(Input.touches[0].position);
                         }
