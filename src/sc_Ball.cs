@@ -1,6 +1,6 @@
 using UnityEngine;
 
-//遊戲的球, 回合結束時再發一顆並結束Super State
+// Game ball: its turn ends by re-arming the next ball and ending the super state.
 public class sc_Ball : sc_T_Ball {
 	private sc_God GM;
 

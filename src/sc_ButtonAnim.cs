@@ -1,6 +1,6 @@
 using UnityEngine;
 
-//設定面板按鈕的動畫: 大小與透明度, 以frame計
+// Settings panel buttons: scale and alpha, animated frame by frame.
 public class sc_ButtonAnim : MonoBehaviour {
 	private SpriteRenderer spr;
 	private float scale, alpha, speed, force, fadeStep;
@@ -14,7 +14,7 @@ public class sc_ButtonAnim : MonoBehaviour {
 	}
 
 	void Update () {
-		//彈簧拉回1, 每frame衰減
+		// A spring pulls the scale back to 1 and loses speed every frame.
 		if (springing) {
 			scale += speed * Time.deltaTime;
 			speed = (speed + (1 - scale) * force) * 0.85f;
@@ -33,20 +33,20 @@ public class sc_ButtonAnim : MonoBehaviour {
 		spr.color = c;
 	}
 
-	//frames個frame內淡入(true)或淡出(false)
+	// Fades in (true) or out (false) over that many frames.
 	public void Fade (bool fadeIn, int frames) {
 		fadeFrames = frames;
 		fadeStep = (fadeIn ? 1f : -1f) / frames;
 	}
 
-	//從0彈出, force:拉力 startSpeed:起始速度
+	// Springs up from scale 0: force pulls it to 1, startSpeed is its first speed.
 	public void PopUp (int force, int startSpeed) {
 		alpha = 1;
 		fadeFrames = 0;
 		Bounce (force, startSpeed, 0);
 	}
 
-	//從startScale彈回1
+	// Springs back from startScale to 1.
 	public void Bounce (int force, float startSpeed, float startScale) {
 		this.force = force;
 		speed = startSpeed;

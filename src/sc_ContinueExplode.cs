@@ -1,6 +1,6 @@
 using UnityEngine;
 
-//看continue ad後的爆炸: power blast清掉畫面上的方塊並計分, 之後進入爆炸動畫
+// After the continue ad is accepted: a power blast clears and scores the cubes on screen, then the round-over state follows.
 public class sc_ContinueExplode : MonoBehaviour {
 	public sc_God GM;
 	public GameObject ExplodeRange;

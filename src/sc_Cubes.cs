@@ -1,13 +1,13 @@
 using UnityEngine;
 
-//方塊, type 0:普通 1:加速 2:圓球 3:連接; 沒有GM的是CheckCube, 只會掉落
+// A cube. type 0: normal, 1: speed, 2: circle, 3: connect. Without GM it is the check cube, which only falls.
 public class sc_Cubes : MonoBehaviour {
 	public int type;
-	//連接方塊的位置
+	// Column of a connect cube.
 	public int pos;
 	public sc_God GM;
 	public GameObject Burst, ExplodeRange;
-	//scale 1時的爆炸半徑, 碰到球的距離, 危險線
+	// Blast radius at range scale 1, reach of a launched ball, danger line.
 	public float blastRadius = 1.5f, reach = 0.7f, dangerLine = -2.5f;
 	private bool on, exploded;
 	private float flashTime;
@@ -36,7 +36,7 @@ public class sc_Cubes : MonoBehaviour {
 			spr.enabled = flashTime <= 0 || (int)(flashTime * 10) % 2 == 0;
 		}
 
-		//在爆炸範圍內
+		// Inside a blast.
 		foreach (GameObject range in GameObject.FindGameObjectsWithTag ("ExplodeRange")) {
 			if (Vector2.Distance (transform.position, range.transform.position) < sc_ExplodeRange.rangeScale * blastRadius) {
 				Hit ();
@@ -47,7 +47,7 @@ public class sc_Cubes : MonoBehaviour {
 			}
 		}
 
-		//碰到發射中的球就讓球爆炸
+		// A launched ball that reaches it explodes.
 		foreach (GameObject ball in GameObject.FindGameObjectsWithTag ("Ball")) {
 			sc_T_Ball myBall = ball.GetComponent<sc_T_Ball> ();
 			if (myBall.state == 2 && Vector2.Distance (transform.position, ball.transform.position) < reach) {
@@ -60,7 +60,7 @@ public class sc_Cubes : MonoBehaviour {
 		}
 	}
 
-	//連接方塊第一次被炸到時打開, 全部打開後一起爆炸
+	// A connect cube turns on at its first blast; once all are on they all explode.
 	void Hit () {
 		if (type != 3) {
 			Explode ();
@@ -90,7 +90,7 @@ public class sc_Cubes : MonoBehaviour {
 		if (type == 1) {
 			GM.SpeedUp (true);
 		} else if (type == 2 && sc_ExplodeRange.rangeScale <= 2) {
-			//連鎖爆炸; power blast已清全畫面, 新的範圍會重設共用的rangeScale
+			// A chain; not in a power blast, which clears the screen anyway and whose shared rangeScale a new range would reset.
 			Instantiate (ExplodeRange, transform.position, Quaternion.identity);
 		} else if (type == 3) {
 			sc_God.inGameConnect--;
@@ -100,7 +100,7 @@ public class sc_Cubes : MonoBehaviour {
 		Destroy (gameObject);
 	}
 
-	//閃爍time秒
+	// Blinks for time seconds.
 	public void Flash (float time) {
 		flashTime = time;
 	}

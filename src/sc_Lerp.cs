@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-//移動到目標位置, 淡入或淡出
+// Moves toward a target and fades its sprite (or text) in or out.
 public class sc_Lerp : MonoBehaviour {
 	public bool moving;
 	private Vector2 target;
@@ -36,7 +36,7 @@ public class sc_Lerp : MonoBehaviour {
 		moving = true;
 	}
 
-	//true:從透明淡入 false:淡出
+	// true fades in from clear, false fades out.
 	public void StartFading (bool fade_in, float speed) {
 		fadeIn = fade_in;
 		fadeSpeed = speed;

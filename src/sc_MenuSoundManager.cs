@@ -1,12 +1,12 @@
 using UnityEngine;
 
-//Menu的BGM, 跟著中間的主題切換
+// Menu music: follows the theme in the centre.
 public class sc_MenuSoundManager : MonoBehaviour {
 
 	public static bool mute_BGM, mute_SoundEffect;
-	//每個主題BGM的音量
+	// Music volume of each theme.
 	public static float[] AdjestVolume = new float[] { 1f, 1f, 1f, 1f, 1f, 1f, 1f };
-	//應該播放的主題
+	// The theme whose music should play.
 	public static int nextPlaying;
 	public AudioClip[] BGMs = new AudioClip[7];
 	private AudioSource music;
@@ -15,7 +15,7 @@ public class sc_MenuSoundManager : MonoBehaviour {
 	void Start () {
 		music = GetComponent<AudioSource> ();
 		music.loop = true;
-		//先播存檔的主題
+		// Starts with the saved theme.
 		nextPlaying = PlayerPrefs.GetInt ("Theme");
 	}
 

@@ -1,16 +1,16 @@
 using UnityEngine;
 
-//遊戲音效與BGM, 掛在tag "SoundManager"的物件上
+// Game sound effects and music, on the object tagged "SoundManager".
 public class sc_SoundManager : MonoBehaviour {
 
-	//BGM音量, OriginVolume為該主題的音量
+	// Music volume; OriginVolume is the theme's own volume.
 	public static float volume_BGM = 1f, OriginVolume = 1f;
-	//音效, 0:抓/放球 1:爆炸 4:按鈕 5,6:Super State 8:遊戲結束
+	// Effects: 0 grab/release, 1 explosion, 4 button, 5 and 6 super state, 8 round over.
 	public AudioSource[] SoundEffects;
 	private AudioSource music;
 
 	void Start () {
-		//clip由sc_ChangeSprite 15設定
+		// The clip is set by sc_ChangeSprite 15; each round starts at the theme's volume.
 		music = GetComponent<AudioSource> ();
 		volume_BGM = OriginVolume;
 		music.loop = true;
@@ -21,7 +21,7 @@ public class sc_SoundManager : MonoBehaviour {
 		music.volume = sc_MenuSoundManager.mute_BGM ? 0f : volume_BGM;
 	}
 
-	//pitch -1 倒著播
+	// A pitch of -1 plays the effect backwards.
 	public void PlaySoundEffect (int num, int pitch) {
 		if (sc_MenuSoundManager.mute_SoundEffect) {
 			return;

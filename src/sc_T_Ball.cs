@@ -1,10 +1,10 @@
 using UnityEngine;
 
-//教學的球, 狀態 0:靜止 1:拿著 2:發射 3:爆炸 4:等爆炸範圍結束
+// Tutorial ball. state 0: rests, 1: held, 2: launched, 3: explodes, 4: waits for its range to go.
 public class sc_T_Ball : MonoBehaviour {
 	public int state;
 	public GameObject MyRange;
-	//發射速度, 到畫面頂端就爆炸
+	// Launch speed; at the top of the screen it explodes.
 	public float speed = 12f, top = 5f;
 
 	void Update () {
@@ -14,11 +14,11 @@ public class sc_T_Ball : MonoBehaviour {
 			transform.position = sc_T_TouchPoint.BallPoint;
 			if (MyRange != null) {
 				if (state == 0) {
-					//放開了, 丟掉爆炸範圍
+					// Let go: its range is dropped.
 					Destroy (MyRange);
 					MyRange = null;
 				} else if (MyRange.activeSelf) {
-					//拿著時爆炸範圍關著跟著球
+					// Held: the range stays off, under the ball.
 					MyRange.SetActive (false);
 					MyRange.transform.parent = transform;
 				}
@@ -38,7 +38,7 @@ public class sc_T_Ball : MonoBehaviour {
 			state = 4;
 			break;
 		case 4:
-			//爆炸範圍由sc_DestroySelf刪掉後才結束
+			// The turn ends once sc_DestroySelf has removed the range.
 			if (MyRange == null) {
 				EndTurn ();
 				Destroy (gameObject);
@@ -47,7 +47,7 @@ public class sc_T_Ball : MonoBehaviour {
 		}
 	}
 
-	//教學結束
+	// The tutorial is over.
 	protected virtual void EndTurn () {
 		sc_T_God.GameState = 1;
 	}

@@ -1,11 +1,11 @@
 using UnityEngine;
 
-//教學的God
+// Tutorial controller.
 public class sc_T_God : MonoBehaviour {
-	//0:教學中 1:球爆炸完, 教學完成
+	// 0: playing, 1: the ball has exploded and the tutorial is passed.
 	public static int GameState;
 	public static bool TouchMode = true;
-	//教學時還沒選主題, 用自己的圖片
+	// No theme is chosen yet, so the tutorial brings its own sprites.
 	public GameSprites GS;
 	public GameObject BlackCover;
 	private bool passed;
@@ -20,7 +20,7 @@ public class sc_T_God : MonoBehaviour {
 			passed = true;
 			PlayerPrefs.SetInt ("PassTutorial", 1);
 			PlayerPrefs.Save ();
-			//淡出到menu
+			// Fades out to the menu.
 			BlackCover.GetComponent<sc_BlackCover> ().Activate (1, 0.016f);
 		}
 	}

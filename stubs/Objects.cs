@@ -202,7 +202,7 @@ namespace UnityEngine
 
 		/// <summary>Told the name of each scene as it loads.</summary>
 		public static Action<string> SceneLoaded;
-		public static int frameCount { get; private set; }
+		internal static int frameCount { get; private set; }
 
 		public static void RegisterScene(string name, GameObject root) { scenes[name] = root; }
 		public static void RegisterResource(string name, Object asset) { resources[name] = asset; }

@@ -54,6 +54,7 @@ public class GameTests {
 		Assert.True (sc_God.powerBall);
 		Assert.Equal (0.3f, sc_SoundManager.volume_BGM, 3);
 		Assert.Equal (0.4f, sc_SuperCover.targetAlpha);
+		Assert.Equal (-32.6f, GameObject.Find ("Gear0").GetComponent<sc_Rotate> ().RotateSpeed, 3);
 		Assert.Contains ("clip=\"super 1\"", Play.Do ("show"));
 
 		Play.Do ("wait 3");
