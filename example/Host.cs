@@ -104,7 +104,9 @@ public static class Host {
 			}
 			if (parts.Count > 0) {
 				float scale = g.transform.lossyScale.x;
-				output.AppendLine (g.name + " " + (Vector2)g.transform.position + (Math.Abs (scale - 1) >= 0.005f ? " scale=" + F (scale) : "") + " " + string.Join (" ", parts));
+				float angle = g.transform.eulerAngles.z;
+				output.AppendLine (g.name + " " + (Vector2)g.transform.position + (Math.Abs (scale - 1) >= 0.005f ? " scale=" + F (scale) : "")
+					+ (angle != 0 ? " angle=" + F (angle) : "") + " " + string.Join (" ", parts));
 			}
 		}
 	}

@@ -34,7 +34,7 @@ public class sc_T_TouchPoint : MonoBehaviour {
 	
 	void Update () {
 
-        // Input is handled only while the tutorial game state is 0.
+        // Input is handled only while the game state is 0 (see Playing).
         if (Playing)
         {
             // With time frozen the grab is cancelled and the ball slides back 0.15 units per
