@@ -143,7 +143,7 @@ public static class Prefabs {
 		sc_ExplodeRange r = g.AddComponent<sc_ExplodeRange> ();
 		r.Effect = Effect ("Sparkle", 1, true);
 		r.Effect2 = Effect ("Sparkle2", 2, true);
-		g.AddComponent<sc_DestroySelf> ().DestroyTime = 1.5f;
+		g.AddComponent<sc_DestroySelf> ().DestroyTime = 1f;
 		return g;
 	}
 

@@ -8,7 +8,7 @@ public class sc_Cubes : MonoBehaviour {
 	public sc_God GM;
 	public GameObject Burst, ExplodeRange;
 	// Blast radius at range scale 1, reach of a launched ball, danger line.
-	public float blastRadius = 1.5f, reach = 0.7f, dangerLine = -2.5f;
+	public float blastRadius = 1.5f, reach = 0.5f, dangerLine = -2.5f;
 	private bool on, exploded;
 	private float flashTime;
 	private SpriteRenderer spr;

@@ -33,7 +33,6 @@ namespace UnityEngine
 		float playedAt = -1;
 
 		public void Play() { playedAt = Time.time; }
-		public void Stop() { playedAt = -1; }
 
 		/// <summary>From Play until the clip's length has passed (always, for an endless clip or a loop).</summary>
 		public bool isPlaying

@@ -168,7 +168,6 @@ namespace UnityEngine
 		}
 
 		public Transform root { get { return _parent == null ? this : _parent.root; } }
-		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
 
 		/// <summary>Keeps the world position, as the engine does.</summary>
@@ -256,8 +255,8 @@ namespace UnityEngine
 			destroyQueue.Clear();
 			foreach (Object o in queue)
 			{
-				GameObject g = o as GameObject;
-				if (g == null)
+				if (o.destroyed) continue;
+				if (!(o is GameObject g))
 				{
 					o.destroyed = true;
 					((Component)o).gameObject.components.Remove((Component)o);

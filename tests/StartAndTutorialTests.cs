@@ -27,7 +27,7 @@ public class TutorialTests {
 		Assert.Equal (2, ball.state);
 		Assert.Equal (2f, ball.transform.position.x);
 
-		string blast = Play.Do ("wait 1.4", "show");
+		string blast = Play.Do ("wait 1.25", "show");
 		Assert.Contains ("clip=\"explosion\"", blast);
 		Assert.Contains ("Sparkle(Clone)", blast);
 		Assert.Contains ("scene scene Menu", Play.Do ("wait 3"));
