@@ -67,7 +67,6 @@ public static class Host {
 			last = p;
 		}
 		Touch (TouchPhase.Ended, b, Vector2.zero);
-		Input.Clear ();
 	}
 
 	static void Touch (TouchPhase phase, Vector2 p, Vector2 delta) {
@@ -92,7 +91,7 @@ public static class Host {
 				parts.Add ("text=\"" + txt.text + "\" alpha=" + F (Math.Min (1, txt.color.a)));
 			}
 			ParticleSystem ps = g.GetComponent<ParticleSystem> ();
-			if (ps != null) {
+			if (shown && ps != null) {
 				parts.Add ("particles size=" + F (ps.main.startSize.constant));
 			}
 			foreach (AudioSource a in g.GetComponents<AudioSource> ().Where (a => a.enabled && a.isPlaying)) {
