@@ -51,7 +51,7 @@ public static class Host {
 		return printed;
 	}
 
-	public static void Frames (int count) {
+	static void Frames (int count) {
 		for (int i = 0; i < count; i++) {
 			Engine.Frame ();
 		}

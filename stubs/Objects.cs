@@ -23,31 +23,25 @@ namespace UnityEngine
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 		public override bool Equals(object o) { return this == o as Object; }
 		public override int GetHashCode() { return base.GetHashCode(); }
-		public static implicit operator bool(Object o) { return o != null; }
 
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
+		public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
 		{
 			return Instantiate(original, position, rotation, null);
 		}
 
 		/// <summary>Clones the whole hierarchy into the scene; Awake runs at once on its active parts.</summary>
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
+		public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation, Transform parent)
 		{
-			GameObject src = original as GameObject ?? ((Component)(Object)original).gameObject;
-			GameObject copy = Engine.Clone(src, src.name + "(Clone)", parent);
+			GameObject copy = Engine.Clone(original, original.name + "(Clone)", parent);
 			copy.transform.position = position;
 			Engine.Awaken(copy);
-			return original is GameObject ? (T)(Object)copy : (T)(Object)copy.GetComponent(original.GetType());
+			return copy;
 		}
 
 		/// <summary>Takes effect at the end of the frame.</summary>
 		public static void Destroy(Object obj) { if (obj != null) Engine.destroyQueue.Add(obj); }
 
-		public static void DontDestroyOnLoad(Object target)
-		{
-			GameObject go = target as GameObject ?? ((Component)target).gameObject;
-			go.transform.root.gameObject.keep = true;
-		}
+		public static void DontDestroyOnLoad(GameObject target) { target.transform.root.gameObject.keep = true; }
 	}
 
 	public sealed class GameObject : Object
