@@ -330,6 +330,7 @@ public static class Prefabs {
 
 			GameObject lk = Obj ("Lock" + i, root, slots [i], 0);
 			lk.AddComponent<Animator> ();
+			lk.AddComponent<LockAnimation> ();
 			for (int l = 0; l < 8; l++) {
 				Spr (Obj (locks [l], lk, lockPos [l, 0], lockPos [l, 1]), lockSprites [l]);
 			}

@@ -79,8 +79,9 @@ public class MenuTests {
 		Assert.Equal (100, sc_MenuGod.ThemeCost [1]);
 		Assert.Null (GameObject.Find ("ClickText"));
 
+		//yes answers only while the lock asks: unasked, and after "too few coins"
 		Play.Start ("PassTutorial=1 TotalMoney=99");
-		Play.Do ("tap 0 -3.6", "wait 0.5", "tap 0 -2.44", "wait 0.5");
+		Play.Do ("tap 0 -3.6", "wait 0.5", "tap -0.9 -1.3", "wait 1", "tap 0 -2.44", "wait 0.5", "tap -0.9 -1.3", "wait 1");
 		Animator lockAnim = GameObject.Find ("Lock0").GetComponent<Animator> ();
 		Assert.Equal ("cannotBuy", lockAnim.lastTrigger);
 		Assert.Equal (0, lockAnim.GetInteger ("state"));
