@@ -10,6 +10,8 @@ public class sc_Cubes : MonoBehaviour {
 	// Blast radius at range scale 1, reach of a launched ball, danger line.
 	public float blastRadius = 1.5f, reach = 0.5f, dangerLine = -2.5f;
 	private bool on, exploded;
+	// Scale of the blast range checked last; the one that hit it once exploded.
+	private float hitScale;
 	private float flashTime;
 	private SpriteRenderer spr;
 
@@ -38,7 +40,8 @@ public class sc_Cubes : MonoBehaviour {
 
 		// Inside a blast.
 		foreach (GameObject range in GameObject.FindGameObjectsWithTag ("ExplodeRange")) {
-			if (Vector2.Distance (transform.position, range.transform.position) < sc_ExplodeRange.rangeScale * blastRadius) {
+			hitScale = range.GetComponent<sc_ExplodeRange> ().scale;
+			if (Vector2.Distance (transform.position, range.transform.position) < hitScale * blastRadius) {
 				Hit ();
 				if (exploded) {
 					return;
@@ -89,8 +92,8 @@ public class sc_Cubes : MonoBehaviour {
 		Instantiate (Burst, transform.position, Quaternion.identity);
 		if (type == 1) {
 			GM.SpeedUp (true);
-		} else if (type == 2 && sc_ExplodeRange.rangeScale <= 2) {
-			// A chain; not in a power blast, which clears the screen anyway and whose shared rangeScale a new range would reset.
+		} else if (type == 2 && hitScale <= 2) {
+			// A chain; not in a power blast, which clears the screen anyway.
 			Instantiate (ExplodeRange, transform.position, Quaternion.identity);
 		} else if (type == 3) {
 			sc_God.inGameConnect--;

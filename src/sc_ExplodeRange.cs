@@ -3,10 +3,12 @@ using UnityEngine.UI;
 
 public class sc_ExplodeRange : MonoBehaviour {
 	/// <summary>
-	/// Static, so every instance shares one value; sc_Burst2 reads it when spawned to size its
+	/// The scale of the range that sparkled last; sc_Burst2 reads it when spawned to size its
 	/// particles.
 	/// </summary>
 	public static float rangeScale;
+	// This range's own scale.
+	public float scale;
 	public GameObject Effect,Effect2;
 	private sc_SoundManager sdManager;
 	public int state;
@@ -18,8 +20,8 @@ public class sc_ExplodeRange : MonoBehaviour {
 
 	// Use this for initialization
 	void Awake () {
-		rangeScale = 0.08f;
-		transform.localScale = new Vector2(rangeScale, rangeScale);
+		scale = 0.08f;
+		transform.localScale = new Vector2(scale, scale);
 		spr = GetComponent<SpriteRenderer> ();
 		spr.sprite = sc_God.MainGS.Explosion;
 		OriginalColor = spr.color;
@@ -28,7 +30,7 @@ public class sc_ExplodeRange : MonoBehaviour {
 		// The flag is cleared right away, so only one explosion takes the large fast path per
 		// powerBall.
 		if (sc_God.powerBall) {
-			rangeScale = 6;
+			scale = 6;
 			state = -1;
 			ScaleSpeed = 2;
 			sc_God.powerBall = false;
@@ -38,7 +40,7 @@ public class sc_ExplodeRange : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (sc_God.powerBall) {
-			rangeScale = 6;
+			scale = 6;
 			state = -1;
 			ScaleSpeed = 2;
 			sc_God.powerBall = false;
@@ -47,16 +49,16 @@ public class sc_ExplodeRange : MonoBehaviour {
 		// State 0 grows to scale 1, then plays the sound and sparkles once. State -1 grows to 1.3,
 		// sparkles, and sparkles again 0.9 s later.
 		if (state == 0) {
-			if (rangeScale < 1) {
-				rangeScale += Time.deltaTime * ScaleSpeed;
+			if (scale < 1) {
+				scale += Time.deltaTime * ScaleSpeed;
 				ScaleSpeed += Time.deltaTime * 3;
 			} else {
 				sdManager.PlaySoundEffect(1,1);
-				rangeScale = 1;
+				scale = 1;
 				state = 1;
 				Sparckle (-1);
 			}
-			transform.localScale = new Vector2 (rangeScale, rangeScale);
+			transform.localScale = new Vector2 (scale, scale);
 		} else if (state == -1) {
 			if(fakeRange < 1.3f){
 				fakeRange += Time.deltaTime * ScaleSpeed;
@@ -89,6 +91,7 @@ public class sc_ExplodeRange : MonoBehaviour {
 	}
 
 	void Sparckle(float LoopT){
+		rangeScale = scale;
 		t = 0.5f;
 
 		if (LoopT > 0) {

@@ -16,8 +16,8 @@ public class GameTests {
 		return c;
 	}
 
-	static void Blast (float x, float y) {
-		Object.Instantiate (Play.Find<sc_TouchPoint> ().ExplodeRange, new Vector2 (x, y), Quaternion.identity);
+	static GameObject Blast (float x, float y) {
+		return Object.Instantiate (Play.Find<sc_TouchPoint> ().ExplodeRange, new Vector2 (x, y), Quaternion.identity);
 	}
 
 	[Fact]
@@ -104,5 +104,16 @@ public class GameTests {
 		Blast (0, -2.5f);
 		Play.Do ("wait 1.5");
 		Assert.Equal (6, sc_God.Score);
+
+		//a blast that starts while another grows leaves its growth alone
+		GameObject lone = Blast (0, -4.5f);
+		Play.Do ("wait 0.3");
+		float grown = lone.transform.localScale.x;
+		Play.Do ("wait 1");
+		GameObject first = Blast (0, -4.5f);
+		Play.Do ("wait 0.15");
+		Blast (0, -4.5f);
+		Play.Do ("wait 0.15");
+		Assert.Equal (grown, first.transform.localScale.x);
 	}
 }
