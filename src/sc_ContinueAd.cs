@@ -115,7 +115,7 @@ public class sc_ContinueAd : MonoBehaviour {
 				RaycastHit2D hit = TouchButton (Input.touches [0].position, 5);
 				if (hit.collider != null) {
 					if (hit.collider.tag == "Button_Yes") {
-						if (Advertisement.IsReady ()) {
+						if (Advertisement.IsReady ("rewardedVideo")) {
 							anim.SetInteger ("Yes_or_No", 1);
 							sc_God.showContinueAd = true;
 							sdManager.PlaySoundEffect (4, 1);

@@ -40,7 +40,8 @@ public class sc_GainMoneyText : MonoBehaviour {
 	}
 
 	public void outputMoney(int money){
-		// showMoney is not reset, so a later call counts on from the value already shown.
+		// A later call counts on from the value already shown, or from the new amount if it is smaller.
+		showMoney = Mathf.Min (showMoney, money);
 		realMoney = money;
 		startRunning = true;
 	}

@@ -303,6 +303,7 @@ public class sc_God : MonoBehaviour {
 		} else {
 			OriginSpeed += addSpeed;
 			GearsSpeedUp (-45f);
+			SpeedTimer = 0f;
 		}
 	}
 
@@ -442,7 +443,7 @@ public class sc_God : MonoBehaviour {
 				others [5] = false;
 			}
 
-			for(int i=0; i<5; i++) {
+			for(int i=0; i<6; i++) {
 				if(others[i]) {
 					shelf[num] = i;
 					num++;
@@ -473,7 +474,7 @@ public class sc_God : MonoBehaviour {
 				break;
 			case 5:
 				CubeRow [0] = 3;
-				CubeRow [5] = 3;
+				CubeRow [4] = 3;
 				break;
 			}
 			return true;
