@@ -49,7 +49,7 @@ public class sc_ContinueAd : MonoBehaviour {
 			// After the Yes animation has played for 0.8s, the continue explosion spawns once and
 			// the timer restarts for the wait in state -1.
 			if (destroyTimer >= 0.8f) {
-				GameObject explode = (GameObject)Instantiate (ContinueExplode, new Vector2 (0f, -3.65f), Quaternion.identity);
+				GameObject explode = Instantiate (ContinueExplode, new Vector2 (0f, -3.65f), Quaternion.identity);
 				explode.GetComponent<sc_ContinueExplode> ().GM = GM;
 				state = -1;
 				destroyTimer = 0f;

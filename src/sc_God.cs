@@ -124,7 +124,7 @@ public class sc_God : MonoBehaviour {
 
 		// The first row spawns at origin together with the check cube that times the next row.
 		CreateCube ();
-		NowCheckCube = (GameObject)Instantiate (CheckCube, origin, Quaternion.identity);
+		NowCheckCube = Instantiate (CheckCube, origin, Quaternion.identity);
 	
 	}
 	
@@ -519,12 +519,12 @@ public class sc_God : MonoBehaviour {
 			//把status數字轉成實際方塊
 			if (CubeRow [i] == 3) {
 				// x = (i-2)*0.9 puts columns 0..4 at -1.8, -0.9, 0, 0.9 and 1.8.
-				GameObject gameObj = (GameObject)Instantiate (Cubes [CubeRow [i]], new Vector2 ((i - 2) * 0.9f, origin.y), Quaternion.identity);
+				GameObject gameObj = Instantiate (Cubes [CubeRow [i]], new Vector2 ((i - 2) * 0.9f, origin.y), Quaternion.identity);
 				// Only connect cubes are told their column, which is matched against ConnectPos.
 				gameObj.GetComponent<sc_Cubes> ().pos = i;
 				gameObj.GetComponent<sc_Cubes> ().GM = gameObject.GetComponent<sc_God> ();
 			} else {
-				GameObject gameObj =(GameObject)Instantiate (Cubes [CubeRow [i]], new Vector2 ((i - 2) * 0.9f, origin.y), Quaternion.identity);
+				GameObject gameObj = Instantiate (Cubes [CubeRow [i]], new Vector2 ((i - 2) * 0.9f, origin.y), Quaternion.identity);
 				gameObj.GetComponent<sc_Cubes> ().GM = gameObject.GetComponent<sc_God> ();
 			}
 		}
@@ -549,7 +549,7 @@ public class sc_God : MonoBehaviour {
 
 		case 1: {
 				sc_SoundManager.volume_BGM = 0.3f * sc_SoundManager.OriginVolume;
-				ContinueAdInst = (GameObject)Instantiate (Continue, new Vector2(0f,0f), Quaternion.identity);
+				ContinueAdInst = Instantiate (Continue, new Vector2(0f,0f), Quaternion.identity);
 				ContinueAdInst.GetComponent<sc_ContinueAd> ().God = gameObject;
 				sdManager.PlaySoundEffect (8, 1);
 			} break;
@@ -565,7 +565,7 @@ public class sc_God : MonoBehaviour {
 				if (!showContinueAd) {
 					SaveScoresMoney (true, true);
 				}
-				GameOverInst = (GameObject)Instantiate (GameOver, new Vector2 (0f, 1f), Quaternion.identity);
+				GameOverInst = Instantiate (GameOver, new Vector2 (0f, 1f), Quaternion.identity);
 				//若有最高速狀態就清除掉
 				if (SpeedTimer > 0f) {
 					SpeedUp (false);
@@ -579,16 +579,16 @@ public class sc_God : MonoBehaviour {
 				SaveScoresMoney (true, true);
 				//如果該場打破紀錄
 				if (hitNewRecord || Score > PlayerPrefs.GetInt ("HighestScore")) {
-					NewRecordInst = (GameObject)Instantiate (NewRecord, new Vector2 (0f, 1.5f), Quaternion.identity);
+					NewRecordInst = Instantiate (NewRecord, new Vector2 (0f, 1.5f), Quaternion.identity);
 				}
 
 				//拿金幣
-				MoneyInst = (GameObject)Instantiate (Money, new Vector2 (0.45f, -0.6f), Quaternion.identity);
+				MoneyInst = Instantiate (Money, new Vector2 (0.45f, -0.6f), Quaternion.identity);
 				MoneyInst.GetComponent<sc_GainMoneyText> ().outputMoney (getMoney);
 			} break;
 
 		case 4: {
-				DoubleAdInst = (GameObject)Instantiate (DoubleAd, new Vector2 (0f, -1f), Quaternion.identity);
+				DoubleAdInst = Instantiate (DoubleAd, new Vector2 (0f, -1f), Quaternion.identity);
 				// The number shown matches the one Double() will award: 5 becomes 11.
 				DoubleAdInst.GetComponent<sc_DoubleText> ().printText ((getMoney * 2 + 1).ToString ());
 				DoubleAdInst.GetComponentInChildren<sc_DoubleAdAnim> ().God = gameObject;
