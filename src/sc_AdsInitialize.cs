@@ -14,8 +14,7 @@ public class sc_AdsInitialize : MonoBehaviour {
     void Awake()
     {
         // Only the Android id is used, whatever the platform.
-        string gameId = null;
-        gameId = androidGameId;
+        string gameId = androidGameId;
 
         // Initializing only once keeps a second copy of this object from starting the service
         // again.

@@ -53,7 +53,7 @@ public class sc_DoubleAdAnim : MonoBehaviour {
 		scale += speed * Time.deltaTime;
 		// Spring pull toward scale 1. This step is not scaled by deltaTime, so the wobble speed
 		// follows frame rate.
-		speed += (1 - scale) * (1f);
+		speed += 1 - scale;
 	}
 
 	void PlayAnim(){
@@ -95,7 +95,7 @@ public class sc_DoubleAdAnim : MonoBehaviour {
 		} else {
 			// Example: scale 0.4 gives alpha 0.14, and near 1 gives about 0.98. It is set to
 			// exactly 1 once scale reaches 1.
-			alpha1 = (scale - 0.3f) * (1.4f);
+			alpha1 = (scale - 0.3f) * 1.4f;
 		}
 	}
 }

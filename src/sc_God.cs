@@ -106,7 +106,7 @@ public class sc_God : MonoBehaviour {
 		// MainGS must already be assigned before this scene loads; only the effect prefab is
 		// optional.
 		if (MainGS.BackgroundEffect != null) {
-			Instantiate (MainGS.BackgroundEffect, new Vector2 (0f, 0f), Quaternion.identity);
+			Instantiate (MainGS.BackgroundEffect, Vector2.zero, Quaternion.identity);
 		}
 
 	}
@@ -549,7 +549,7 @@ public class sc_God : MonoBehaviour {
 
 		case 1: {
 				sc_SoundManager.volume_BGM = 0.3f * sc_SoundManager.OriginVolume;
-				ContinueAdInst = Instantiate (Continue, new Vector2(0f,0f), Quaternion.identity);
+				ContinueAdInst = Instantiate (Continue, Vector2.zero, Quaternion.identity);
 				ContinueAdInst.GetComponent<sc_ContinueAd> ().God = gameObject;
 				sdManager.PlaySoundEffect (8, 1);
 			} break;

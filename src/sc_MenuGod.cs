@@ -660,7 +660,7 @@ public class sc_MenuGod : MonoBehaviour
 	private void BuyTheme(int theme, int color)
 	{
 		int tColor = theme * 3 + color;
-		int cost = (color == 0) ? (-200) : (-100);
+		int cost = (color == 0) ? -200 : -100;
 		ThemeCost[tColor] = 0;
 		TotalMoney += cost;
 		moneyTxt.text = TotalMoney.ToString();
@@ -829,7 +829,7 @@ public class sc_MenuGod : MonoBehaviour
 		// ratio is 0 at rest and 1 after a full slot (5.64). The current panel's alpha of
 		// 2-2*ratio stays above 1 until halfway. For example, ratio 0.5 gives alpha 1.0 for both
 		// layers.
-		float ratio = Mathf.Abs(PosX) / (5.64f);
+		float ratio = Mathf.Abs(PosX) / 5.64f;
 
         for (int i = 0; i < 7; i++)
 		{

@@ -211,7 +211,7 @@ public class sc_T_TouchPoint : MonoBehaviour {
     {
         Ray ray = Camera.main.ScreenPointToRay(Pos);
         // Bit 5 is the built-in UI layer, so only colliders on that layer count as a grab.
-        int Layer = (1 << 5);
+        int Layer = 1 << 5;
         RaycastHit2D objectHit = Physics2D.Raycast(ray.origin, ray.direction, 10f, Layer);
         return objectHit;
     }
