@@ -8,15 +8,15 @@ public class sc_DoubleAdAnim : MonoBehaviour {
 	public int state = -1;
 	private bool activate1, activate2;
 	private float speed = 0.1f, scale = 1, ds, alpha0 = 1, alpha1;
-	private SpriteRenderer _0_spr,_2_spr;
-	private Text _1_txt;
+	private SpriteRenderer offerSpr,noAdSpr;
+	private Text amountTxt;
 
 	void Start () {
 		state = -1;
-		_0_spr = transform.GetChild (0).GetComponent<SpriteRenderer> ();
-		_1_txt = GetComponentInChildren<Text> ();
-		_2_spr = transform.GetChild (2).GetComponent<SpriteRenderer> ();
-		_2_spr.color = new Color (1, 1, 1, 0);
+		offerSpr = transform.GetChild (0).GetComponent<SpriteRenderer> ();
+		amountTxt = GetComponentInChildren<Text> ();
+		noAdSpr = transform.GetChild (2).GetComponent<SpriteRenderer> ();
+		noAdSpr.color = new Color (1, 1, 1, 0);
 	}
 
 	void Update () {
@@ -44,9 +44,9 @@ public class sc_DoubleAdAnim : MonoBehaviour {
 
 		transform.localScale = new Vector2 (scale, scale);
 		Color col = new Color (1, 1, 1, alpha0);
-		_1_txt.color = col;
-		_0_spr.color = col;
-		_2_spr.color = new Color (1, 1, 1, alpha1);
+		amountTxt.color = col;
+		offerSpr.color = col;
+		noAdSpr.color = new Color (1, 1, 1, alpha1);
 	}
 
 	void IdleAnim(){

@@ -416,35 +416,35 @@ public class sc_God : MonoBehaviour {
 			//在confirm=2時判斷有沒有重疊再決定位置
 			int num = 0;
 			int[] shelf = new int[3];
-			bool[] others = new bool[]{true, true, true, true, true, true};
+			bool[] freeShapes = new bool[]{true, true, true, true, true, true};
 
 			// Each ConnectPos slot that is already in use rules out every pair shape that covers
 			// that column.
 			if (ConnectPos [0]) {
-				others [0] = false;
-				others [3] = false;
-				others [5] = false;
+				freeShapes [0] = false;
+				freeShapes [3] = false;
+				freeShapes [5] = false;
 			}
 			if (ConnectPos [1]) {
-				others [1] = false;
-				others [4] = false;
+				freeShapes [1] = false;
+				freeShapes [4] = false;
 			}
 			if (ConnectPos [2]) {
-				others [0] = false;
-				others [2] = false;
+				freeShapes [0] = false;
+				freeShapes [2] = false;
 			}
 			if (ConnectPos [3]) {
-				others [1] = false;
-				others [3] = false;
+				freeShapes [1] = false;
+				freeShapes [3] = false;
 			}
 			if (ConnectPos[4]) {
-				others [2] = false;
-				others [4] = false;
-				others [5] = false;
+				freeShapes [2] = false;
+				freeShapes [4] = false;
+				freeShapes [5] = false;
 			}
 
 			for(int i=0; i<6; i++) {
-				if(others[i]) {
+				if(freeShapes[i]) {
 					shelf[num] = i;
 					num++;
 				}

@@ -74,13 +74,13 @@ public class sc_MenuOption : MonoBehaviour {
 		Vector3 dir = Camera.main.ScreenPointToRay (Pos).direction;
 		// Only colliders on layer 10 are hit. A tap that misses them closes the menu.
 		int layerM = 1 << 10;
-		RaycastHit2D ray = Physics2D.Raycast(tpos, dir, 10f, layerM);
-		if (ray.collider != null) {
+		RaycastHit2D hit = Physics2D.Raycast(tpos, dir, 10f, layerM);
+		if (hit.collider != null) {
 			sc_MenuGod.GM.sdManager.Play();
-			if (ray.collider.tag == "Mute_BGM") {
+			if (hit.collider.tag == "Mute_BGM") {
 				ButtonAnims[3].Bounce(4, -0.8f, 1.1f);
 				setting.HitBGMIcon();
-			} else if (ray.collider.tag == "Mute_SoundEffect") {
+			} else if (hit.collider.tag == "Mute_SoundEffect") {
 				ButtonAnims[4].Bounce(4, -0.8f, 1.1f);
 				setting.HitSoundEffectIcon();
 			} else {
